@@ -340,7 +340,7 @@ namespace WelbeVel.Modules.IAP.Config
 				_allPurchasableItems = SetPurchasbleItems(Unibiller.AllPurchasableItems);
 				_allSubscriptions = SetPurchasbleItems(Unibiller.AllSubscriptions);
 			}
-			_eventListener.IAPReady(state);
+			_eventListener.IAPReady((IAPState)state);
 		}
 		
 		private void OnAppReceiptRefreshed(string message)

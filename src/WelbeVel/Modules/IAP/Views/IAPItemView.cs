@@ -59,18 +59,24 @@ namespace WelbeVel.Modules.IAP.Views
 		{
 			if(name == null)
 				throw new ArgumentNullException("name");
+			
+			_name = name;
 		}
 		
 		internal void SetDescriptionLabel(string description)
 		{
 			if(description == null)
 				throw new ArgumentNullException("description");
+			
+			_description = description;
 		}
 		
 		internal void SetPriceLabel(string price)
 		{
 			if(price == null)
 				throw new ArgumentNullException("price");
+			
+			_price = price;
 		}
 		
 		/// <summary>
@@ -85,8 +91,19 @@ namespace WelbeVel.Modules.IAP.Views
 			return _id;
 		}
 		
+		/// <summary>
+		/// Writes the kept name, description and price to the labels that are assigned.
+		/// </summary>
 		internal void UpdateView()
 		{
+			if(_nameLabel != null)
+				_nameLabel.text = _name;
+			
+			if(_descriptionLabel != null)
+				_descriptionLabel.text = _description;
+			
+			if(_priceLabel != null)
+				_priceLabel.text = _price;
 		}
 		#endregion
 		

@@ -1,4 +1,5 @@
 using UnityEngine;
+using strange.extensions.context.api;
 using WelbeVel.Modules.Common.Config;
 using WelbeVel.Modules.MainMenu.Controllers;
 using WelbeVel.Modules.MainMenu.Views;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using WelbeVel.Modules.Notifications.Config;
 using WelbeVel.Modules.PersistantData.Config;
 using System.Text;
 
@@ -27,8 +28,8 @@ namespace WelbeVel.Modules.Notifications.Views
 
         public override void OnRegister()
         {
-            // The signal is bound to the parameterless onShow overload, which sets the labels. The
-            // base show-by-type overload is not bound here.
+            // The signal is bound to the show-by-type overload, which fills the labels through the
+            // parameterless onShow before a level-up is shown.
             _showNotificationSignal.AddListener(onShow);
             base.OnRegister();
         }
@@ -37,6 +38,16 @@ namespace WelbeVel.Modules.Notifications.Views
         {
             _showNotificationSignal.RemoveListener(onShow);
             base.OnRemove();
+        }
+
+        protected override void onShow(NotificationType notificationType)
+        {
+            if (notificationType == NotificationType.LevelUp)
+            {
+                onShow();
+            }
+
+            base.onShow(notificationType);
         }
 
         protected override void onShow()
