@@ -75,6 +75,7 @@ namespace WelbeVel.Modules.Main.Config
 			mediationBinder.Bind<Views.QuitGameView>().To<Views.QuitGameMediator>();
 			
 			mediationBinder.Bind<LoadDatabaseView>().To<LoadDatabaseMediator>();
+			mediationBinder.Bind<Views.EffectHandlerView>().To<Views.EffectHandlerMediator>();
 			
 			// The analytics mediator is mapped only when the module is enabled, the same flag
 			// LoadModulesCommand checks.

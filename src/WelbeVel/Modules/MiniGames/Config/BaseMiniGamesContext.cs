@@ -55,6 +55,7 @@ namespace WelbeVel.Modules.MiniGames.Config
             this.mediationBinder.Bind<TimerActionView>().To<TimerActionMediator>();
             this.mediationBinder.Bind<BaseObjectiveView>().To<BaseObjectiveMediator>();
             this.mediationBinder.Bind<RemoveRootView>().To<RemoveRootMediator>();
+            this.mediationBinder.Bind<Main.Views.CloseContextButtonView>().To<Main.Views.CloseContextButtonMediator>();
             
             // These views are mediated only when the mini-game scene is loaded beneath another
             // context.

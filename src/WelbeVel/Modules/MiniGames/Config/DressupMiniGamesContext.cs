@@ -54,6 +54,7 @@ namespace WelbeVel.Modules.MiniGames.Config
             this.mediationBinder.Bind<ButtonActionView>().To<ButtonActionMediator>();
             this.mediationBinder.Bind<BaseObjectiveView>().To<BaseObjectiveMediator>();
             this.mediationBinder.Bind<RemoveRootView>().To<RemoveRootMediator>();
+            this.mediationBinder.Bind<Main.Views.CloseContextButtonView>().To<Main.Views.CloseContextButtonMediator>();
 
             if (Context.firstContext != this)
             {

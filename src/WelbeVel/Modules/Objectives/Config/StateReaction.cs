@@ -8,7 +8,7 @@ namespace WelbeVel.Modules.Objectives.Config
     /// Forwards completion of the IState on this object and state switches of the mini game on the
     /// Action object.
     /// </summary>
-    public class StateReaction : ActionReaction
+    public class StateReaction : ActionReaction, IStateReaction
     {
         private IMiniGame _miniGame;
 
