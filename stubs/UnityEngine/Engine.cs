@@ -274,16 +274,20 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Copies the serialized fields (public or [SerializeField]) of a component to its clone,
-        /// pointing references inside the cloned hierarchy at their clones.
+        /// Copies the serialized fields (public or [SerializeField], and the engine components' own
+        /// values) of a component to its clone, pointing references inside the cloned hierarchy at
+        /// their clones.
         /// </summary>
         internal static void CopySerialized(object from, object to, Dictionary<object, object> map)
         {
             for (var t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
             {
+                bool engineType = t.Assembly == typeof(Object).Assembly;
                 foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (field.IsPublic || field.IsDefined(typeof(SerializeField), false))
+                    bool engineValue = engineType && !field.IsDefined(typeof(NonSerializedAttribute), false)
+                        && (field.FieldType.IsValueType || field.FieldType == typeof(string) || typeof(Object).IsAssignableFrom(field.FieldType));
+                    if (field.IsPublic || field.IsDefined(typeof(SerializeField), false) || engineValue)
                     {
                         field.SetValue(to, CloneValue(field.GetValue(from), map));
                     }

@@ -258,13 +258,6 @@ namespace UnityEngine
             {
                 var clone = (Component)Activator.CreateInstance(component.GetType(), true);
                 clone._gameObject = copy;
-                if (component is Transform from)
-                {
-                    var to = (Transform)clone;
-                    to.localPosition = from.localPosition;
-                    to.localScale = from.localScale;
-                    to.localRotation = from.localRotation;
-                }
                 copy._components.Add(clone);
                 map[component] = clone;
             }
@@ -280,6 +273,7 @@ namespace UnityEngine
 
     public class Component : Object
     {
+        [NonSerialized]
         internal GameObject _gameObject;
 
         public GameObject gameObject { get { return _gameObject; } }
@@ -294,6 +288,7 @@ namespace UnityEngine
 
     public class Transform : Component, IEnumerable
     {
+        [NonSerialized]
         internal Transform _parent;
         internal readonly List<Transform> _children = new List<Transform>();
 
@@ -360,7 +355,9 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         private bool _enabled = true;
+        [NonSerialized]
         internal bool _awoken;
+        [NonSerialized]
         internal bool _started;
 
         public bool enabled
