@@ -106,11 +106,18 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject(string name)
+        /// <summary>
+        /// A Transform subclass among the components (RectTransform) takes the Transform's place.
+        /// </summary>
+        public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            AddComponentInternal(typeof(Transform));
+            AddComponentInternal(components.FirstOrDefault(t => typeof(Transform).IsAssignableFrom(t)) ?? typeof(Transform));
             Engine.AddRoot(this);
+            foreach (var type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
+            {
+                AddComponent(type);
+            }
         }
 
         private GameObject(string name, bool root)
