@@ -40,19 +40,19 @@ namespace WelbeVel.Modules.Database.Views
 
 		#region CONSTANTS
 		/// <summary>
-		/// The string constants below are not referenced anywhere in this class.
+		/// The string constants below are not referenced anywhere in this class; StoreHandler uses them.
 		/// </summary>
-		private const string ITEM_BOUGHT = "ITEM_BOUGHT_";
-		private const string TITLE_BUY_ITEM = "Buy Item";
-		private const string TITLE_NO_MONEY = "Not Enough Money";
-		private const string QUESTION_BUY_ITEM_FIRST_PART = "Do you want to buy this";
-		private const string QUESTION_NO_MONEY = "You don't have enough money to buy this item.";
-		private const string BUTTON_YES = "Y";
-		private const string BUTTON_NO = "N";
-		private const string BUTTON_CLOSE = "X";
-		private const string TITLE_NOT_PASSED_RESTRICTION_LEVEL = "Keep playing to go up a level!";
-		private const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_FIRST_PART = "Sorry, you have to be level";
-		private const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_SECOND_PART = "to get this item"; 
+		internal const string ITEM_BOUGHT = "ITEM_BOUGHT_";
+		internal const string TITLE_BUY_ITEM = "Buy Item";
+		internal const string TITLE_NO_MONEY = "Not Enough Money";
+		internal const string QUESTION_BUY_ITEM_FIRST_PART = "Do you want to buy this";
+		internal const string QUESTION_NO_MONEY = "You don't have enough money to buy this item.";
+		internal const string BUTTON_YES = "Y";
+		internal const string BUTTON_NO = "N";
+		internal const string BUTTON_CLOSE = "X";
+		internal const string TITLE_NOT_PASSED_RESTRICTION_LEVEL = "Keep playing to go up a level!";
+		internal const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_FIRST_PART = "Sorry, you have to be level";
+		internal const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_SECOND_PART = "to get this item"; 
 
 		#endregion
 

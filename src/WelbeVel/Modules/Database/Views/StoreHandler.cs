@@ -13,33 +13,22 @@ namespace WelbeVel.Modules.Database.Views
 	}
 
 	/// <summary>
-	/// Bought items are kept in PlayerPrefs; the store's notifications are built here.
+	/// Bought items are kept in PlayerPrefs; the store's notifications are built here, with the
+	/// texts of ItemStoreView.
 	/// </summary>
 	public static class StoreHandler
 	{
-		private const string ITEM_BOUGHT = "ITEM_BOUGHT_";
-		private const string TITLE_BUY_ITEM = "Buy Item";
-		private const string TITLE_NO_MONEY = "Not Enough Money";
-		private const string QUESTION_BUY_ITEM_FIRST_PART = "Do you want to buy this";
-		private const string QUESTION_NO_MONEY = "You don't have enough money to buy this item.";
-		private const string BUTTON_YES = "Y";
-		private const string BUTTON_NO = "N";
-		private const string BUTTON_CLOSE = "X";
-		private const string TITLE_NOT_PASSED_RESTRICTION_LEVEL = "Keep playing to go up a level!";
-		private const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_FIRST_PART = "Sorry, you have to be level";
-		private const string QUESTION_NOT_PASSED_RESTRICTION_LEVEL_SECOND_PART = "to get this item";
-
 		/// <summary>
 		/// Whether the item was bought; an item never saved is not.
 		/// </summary>
 		public static bool Load(Item item)
 		{
-			return PlayerPrefs.GetInt(ITEM_BOUGHT + item.UniqueID, 0) != 0;
+			return PlayerPrefs.GetInt(ItemStoreView.ITEM_BOUGHT + item.UniqueID, 0) != 0;
 		}
 
 		public static void Save(Item item, bool isBought)
 		{
-			PlayerPrefs.SetInt(ITEM_BOUGHT + item.UniqueID, isBought ? 1 : 0);
+			PlayerPrefs.SetInt(ItemStoreView.ITEM_BOUGHT + item.UniqueID, isBought ? 1 : 0);
 		}
 
 		/// <summary>
@@ -55,19 +44,19 @@ namespace WelbeVel.Modules.Database.Views
 		/// </summary>
 		public static NotificationConfiguration ReturnConfigurationBuyItem(string name, int cost, string currencyName)
 		{
-			string question = QUESTION_BUY_ITEM_FIRST_PART + " " + name + " for " + cost + " " + currencyName + "?";
-			return new NotificationConfiguration(TITLE_BUY_ITEM, question, BUTTON_YES, BUTTON_NO, BUTTON_CLOSE, cost);
+			string question = ItemStoreView.QUESTION_BUY_ITEM_FIRST_PART + " " + name + " for " + cost + " " + currencyName + "?";
+			return new NotificationConfiguration(ItemStoreView.TITLE_BUY_ITEM, question, ItemStoreView.BUTTON_YES, ItemStoreView.BUTTON_NO, ItemStoreView.BUTTON_CLOSE, cost);
 		}
 
 		public static NotificationConfiguration ReturnConfigurationNoMoney()
 		{
-			return new NotificationConfiguration(TITLE_NO_MONEY, QUESTION_NO_MONEY, null, null, BUTTON_CLOSE);
+			return new NotificationConfiguration(ItemStoreView.TITLE_NO_MONEY, ItemStoreView.QUESTION_NO_MONEY, null, null, ItemStoreView.BUTTON_CLOSE);
 		}
 
 		public static NotificationConfiguration ReturnConfigurationNotPassedRestrictionLevel(int level)
 		{
-			string question = QUESTION_NOT_PASSED_RESTRICTION_LEVEL_FIRST_PART + " " + level + " " + QUESTION_NOT_PASSED_RESTRICTION_LEVEL_SECOND_PART;
-			return new NotificationConfiguration(TITLE_NOT_PASSED_RESTRICTION_LEVEL, question, null, null, BUTTON_CLOSE);
+			string question = ItemStoreView.QUESTION_NOT_PASSED_RESTRICTION_LEVEL_FIRST_PART + " " + level + " " + ItemStoreView.QUESTION_NOT_PASSED_RESTRICTION_LEVEL_SECOND_PART;
+			return new NotificationConfiguration(ItemStoreView.TITLE_NOT_PASSED_RESTRICTION_LEVEL, question, null, null, ItemStoreView.BUTTON_CLOSE);
 		}
 	}
 }
