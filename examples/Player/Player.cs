@@ -57,7 +57,19 @@ public sealed class Player
             return string.Empty;
         }
         string argument = words.Length > 1 ? words[1] : null;
-        switch (words[0])
+        try
+        {
+            return Execute(words[0], argument, words.Length > 2 ? words[2] : "0");
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+        {
+            return "bad argument for " + words[0] + ": " + e.Message + "\n";
+        }
+    }
+
+    private string Execute(string command, string argument, string value)
+    {
+        switch (command)
         {
             case "wait":
                 Engine.Run(float.Parse(argument, CultureInfo.InvariantCulture), FrameStep);
@@ -69,13 +81,13 @@ public sealed class Player
                 Engine.Step(FrameStep);
                 return string.Empty;
             case "set":
-                return SetSlider(argument, words.Length > 2 ? words[2] : "0");
+                return SetSlider(argument, value);
             case "show":
                 return Show(argument);
             case "prefs":
                 return string.Concat(PlayerPrefs.All.Select(p => p.Key + " = " + Convert.ToString(p.Value, CultureInfo.InvariantCulture) + "\n"));
             default:
-                return "unknown command: " + words[0] + "\n";
+                return "unknown command: " + command + "\n";
         }
     }
 
