@@ -30,12 +30,10 @@ namespace UnityEngine
         public bool enableEmission { get; set; } = true;
         public float startDelay { get; set; }
         public float time { get; set; }
-        public bool isPlaying { get; private set; }
         public int playCount { get; private set; }
 
         public void Play(bool withChildren)
         {
-            isPlaying = true;
             playCount++;
             if (withChildren)
             {

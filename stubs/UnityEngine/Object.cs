@@ -249,14 +249,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// The first active object with this name.
-        /// </summary>
-        public static GameObject Find(string name)
-        {
-            return Engine.AllObjects().FirstOrDefault(g => g._activeInHierarchy && g.name == name);
-        }
-
         internal static GameObject CloneTree(GameObject source, Transform parent, Dictionary<object, object> map)
         {
             var copy = new GameObject(source.name, false) { _activeSelf = source._activeSelf };

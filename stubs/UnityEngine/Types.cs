@@ -90,7 +90,7 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape, Return, Space, T }
+    public enum KeyCode { None, Escape, T }
 
     public static class Input
     {
@@ -167,7 +167,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue) { return _values.TryGetValue(key, out var v) && v is float f ? f : defaultValue; }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
-        public static bool HasKey(string key) { return _values.ContainsKey(key); }
 
         public static void DeleteKey(string key)
         {

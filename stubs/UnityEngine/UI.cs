@@ -60,9 +60,8 @@ namespace UnityEngine.UI
         public Sprite sprite { get; set; }
         public FillMethod fillMethod { get; set; }
         public float fillAmount { get { return _fillAmount; } set { _fillAmount = Mathf.Clamp(value, 0, 1); } }
-        public bool nativeSize { get; private set; }
-
-        public void SetNativeSize() { nativeSize = sprite != null; }
+        /// <summary>Placeholder sprites have no size of their own.</summary>
+        public void SetNativeSize() { }
     }
 
     public class Selectable : Behaviour
