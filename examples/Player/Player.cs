@@ -106,7 +106,7 @@ public sealed class Player
 
     /// <summary>
     /// A Button on the object is pressed when it is interactable; an object without one is
-    /// touched (OnMouseDown, then OnMouseUp). The frame then runs.
+    /// touched (OnMouseDown, then OnMouseUp), inside the next frame, after its pending Starts.
     /// </summary>
     public string Click(string name)
     {
@@ -117,23 +117,25 @@ public sealed class Player
         }
         var button = target.GetComponent<Button>();
         string result = string.Empty;
-        if (button != null)
+        Engine.Step(FrameStep, () =>
         {
-            if (button.isActiveAndEnabled && button.interactable)
+            if (button != null)
             {
-                Engine.Guard(button.onClick.Invoke);
+                if (button.isActiveAndEnabled && button.interactable)
+                {
+                    button.onClick.Invoke();
+                }
+                else
+                {
+                    result = name + " is not interactable\n";
+                }
             }
             else
             {
-                result = name + " is not interactable\n";
+                target.SendMessage("OnMouseDown");
+                target.SendMessage("OnMouseUp");
             }
-        }
-        else
-        {
-            target.SendMessage("OnMouseDown");
-            target.SendMessage("OnMouseUp");
-        }
-        Engine.Step(FrameStep);
+        });
         return result;
     }
 
@@ -144,8 +146,8 @@ public sealed class Player
         {
             return "no slider " + name + "\n";
         }
-        Engine.Guard(() => slider.value = float.Parse(value, CultureInfo.InvariantCulture));
-        Engine.Step(FrameStep);
+        float parsed = float.Parse(value, CultureInfo.InvariantCulture);
+        Engine.Step(FrameStep, () => slider.value = parsed);
         return string.Empty;
     }
 

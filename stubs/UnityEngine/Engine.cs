@@ -58,10 +58,10 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: pending Starts, Updates, coroutines, then the end of the frame (destroys and
-        /// scene loads).
+        /// One frame: pending Starts, the frame's input (if any) and the Starts of what it enabled,
+        /// Updates, coroutines, then the end of the frame (destroys and scene loads).
         /// </summary>
-        public static void Step(float deltaTime)
+        public static void Step(float deltaTime, Action input = null)
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
@@ -70,10 +70,11 @@ namespace UnityEngine
             _keysUp.UnionWith(_released);
             _released.Clear();
 
-            foreach (var behaviour in Behaviours().Where(b => b._awoken && !b._started && b.isActiveAndEnabled))
+            StartPending();
+            if (input != null)
             {
-                behaviour._started = true;
-                behaviour.Send("Start");
+                Guard(input);
+                StartPending();
             }
             foreach (var behaviour in Behaviours().Where(b => b._started && b.isActiveAndEnabled))
             {
@@ -85,6 +86,16 @@ namespace UnityEngine
             }
             _coroutines.RemoveAll(c => c._done);
             EndOfFrame();
+        }
+
+        /// <summary>Starts what is awake and enabled and has not started, before its first Update.</summary>
+        private static void StartPending()
+        {
+            foreach (var behaviour in Behaviours().Where(b => b._awoken && !b._started && b.isActiveAndEnabled))
+            {
+                behaviour._started = true;
+                behaviour.Send("Start");
+            }
         }
 
         /// <summary>Runs frames of the given step for the given seconds.</summary>

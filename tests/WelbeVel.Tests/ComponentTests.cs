@@ -130,7 +130,7 @@ namespace WelbeVel.Tests
         {
             using (var game = new Game().ToMainMenu())
             {
-                game.Run("click DressupButton", "wait 0.1", "click DressupTrigger1_1");
+                game.Run("click DressupButton", "click DressupTrigger1_1");
                 Assert.Equal(" (playing)", game.Player.Show("DressupObjectiveSound").Split('\n')[0].Replace("DressupObjectiveSound", string.Empty));
                 Assert.False(game.Get<AudioSource>("DressupCheer").isPlaying);
                 Assert.Equal(1, game.Get<ParticleSystem>("DressupObjectiveEffect").playCount);

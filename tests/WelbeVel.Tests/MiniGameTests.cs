@@ -12,7 +12,7 @@ namespace WelbeVel.Tests
     {
         private static Game PlaySpa()
         {
-            return new Game().ToMainMenu().Also(g => g.Run("click SpaButton", "wait 0.1"));
+            return new Game().ToMainMenu().Also(g => g.Run("click SpaButton"));
         }
 
         [Fact]
@@ -20,10 +20,9 @@ namespace WelbeVel.Tests
         {
             using (var game = PlaySpa())
             {
+                game.Run("click SpaTrigger1_1", "wait 1.1");
                 Assert.False(game.Get<Button>("SpaPrev").interactable);
                 Assert.True(game.Get<Button>("SpaNext").interactable);
-
-                game.Run("click SpaTrigger1_1", "wait 1.1");
                 Assert.Null(game.Find("SpaContinue1"));
                 game.Run("click SpaTrigger1_2", "wait 1.1");
                 Assert.NotNull(game.Find("SpaContinue1"));
@@ -99,7 +98,7 @@ namespace WelbeVel.Tests
         {
             using (var game = new Game().ToMainMenu())
             {
-                game.Run("click DressupButton", "wait 0.1", "click DressupTrigger1_1", "click DressupTrigger1_2");
+                game.Run("click DressupButton", "click DressupTrigger1_1", "click DressupTrigger1_2");
                 Assert.NotNull(game.Find("DressupContinue1"));
                 game.Run("click DressupContinue1", "click DressupTrigger2_1", "click DressupContinue2", "click DressupTrigger3_1", "click DressupEnd", "wait 3");
 

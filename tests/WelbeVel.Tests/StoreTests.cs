@@ -81,7 +81,7 @@ namespace WelbeVel.Tests
                 Assert.Equal(1, AdsHandler.Instance.HideBannerAdCount);
                 Assert.Equal("0", game.Text("GoldText"));
 
-                game.Run("click SpaButton", "wait 0.1", "click SpaEnd");
+                game.Run("click SpaButton", "click SpaEnd");
                 Assert.Equal(0, AdsHandler.Instance.LoadAdCount);
                 Assert.NotNull(game.Find("ResultScreen"));
             }
