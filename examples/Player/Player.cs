@@ -11,6 +11,7 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
+using WelbeVel.Modules.Objectives.Views;
 
 public sealed class Player
 {
@@ -192,6 +193,8 @@ public sealed class Player
         if (particles != null) parts.Append(" particles: emission " + (particles.enableEmission ? "on" : "off") + ", played " + particles.playCount);
         var audio = go.GetComponent<AudioSource>();
         if (audio != null) parts.Append(audio.isPlaying ? " (playing)" : " (silent)");
+        var debugAction = go.GetComponent<DebugAction>();
+        if (debugAction != null) parts.Append(debugAction.Completed ? " (completed)" : " (not completed)");
         var scroll = go.GetComponent<ScrollRect>();
         if (scroll != null) parts.Append(" velocity=" + scroll.velocity);
         return parts.ToString();

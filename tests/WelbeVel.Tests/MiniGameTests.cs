@@ -187,6 +187,23 @@ namespace WelbeVel.Tests
             }
         }
 
+        [Fact]
+        public void DebugBuild_KeyTCompletesTheDebugObjectiveAndResetClearsIt_OtherBuildsHaveNone()
+        {
+            using (var game = new Game(debug: true).ToMainMenu())
+            {
+                game.Run("click SpaButton", "key T");
+                Assert.Contains("SpaDebugAction (completed)", game.Player.Show("SpaDebugAction"));
+                Assert.Null(game.Find("SpaContinue1"));
+                game.Run("click SpaReset");
+                Assert.False(game.Get<WelbeVel.Modules.Objectives.Views.DebugAction>("SpaDebugAction").Completed);
+            }
+            using (var game = PlaySpa())
+            {
+                Assert.Null(game.Find("SpaDebugObjective"));
+            }
+        }
+
         private static bool IsCompleted(WelbeVel.Modules.Objectives.Views.BaseActionView action)
         {
             return (bool)typeof(WelbeVel.Modules.Objectives.Views.BaseActionView)
