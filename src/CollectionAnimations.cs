@@ -85,13 +85,16 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
             index = _animations.Length - 1;
         }
 
-        _animations[index].ResetAnimation();
+        // Slots whose object has no IAnimation are skipped.
+        if (_animations[index] != null)
+        {
+            _animations[index].ResetAnimation();
+        }
     }
 
 	public void ResetAnimations ()
     {
-        // GetAnimations subscribes listeners, so it runs only the first time to avoid double
-        // subscriptions.
+        // GetAnimations only needs to run the first time; Init fetches the animations again.
         if (!_instantiated)
         {
             GetAnimations();
@@ -220,21 +223,23 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
 
     private void onTotalConpleted()
     {
+        // Resetting first disables the sequence, so later completions cannot re-trigger the total
+        // event, while a handler that calls Init again starts a new sequence.
+        ResetState();
+
         if(OnTotalAnimationCompleted != null)
         {
             OnTotalAnimationCompleted();
         }
 
         Debug.Log(this + " onTotalConpleted");
-
-        // Resetting here disables the sequence, so later completions cannot re-trigger the total
-        // event.
-        ResetState();
     }
 
     /*   LISTENERS   */
     private void AddListeners(IAnimation animation)
     {
+        // Removed first, so fetching the animations again never subscribes twice.
+        animation.OnCompleted -= animation_OnCompleted;
         animation.OnCompleted += animation_OnCompleted;
     }
 

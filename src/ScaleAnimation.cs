@@ -51,10 +51,10 @@ public class ScaleAnimation : BaseAnimation
 
     private void ResetToDefault()
     {
-        // Looks up the transform again in case a reset arrives before Awake.
+        // Looks up the transform and its default scale in case a reset arrives before Awake.
         if (_transform == null)
         {
-            _transform = GetComponent<Transform>();
+            Awake();
         }
 
         if (_transform != null)

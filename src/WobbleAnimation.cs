@@ -30,7 +30,7 @@ public class WobbleAnimation : MonoBehaviour
 
     private void OnDisable()
     {
-        StopCoroutine(Wobble(_wobbleSize));
+        StopAllCoroutines();
     }
 
     private void StartWobble()
@@ -42,15 +42,17 @@ public class WobbleAnimation : MonoBehaviour
     {
         // The dampen factor must be below 1 for the loop to end; with size 1 and 0.9 it runs about
         // 66 frames.
+        Vector3 startPosition = _transform.localPosition;
         while (size > _wobbleMin)
         {
             size *= _wobbleDampen;
-            // Offsets add up, so the element ends away from where it started.
-            Vector3 newPosition = _transform.localPosition;
+            // Each offset is taken from the start position, which is restored at the end.
+            Vector3 newPosition = startPosition;
             newPosition.x += Random.Range(-size, size);
             newPosition.y += Random.Range(-size, size);
             _transform.localPosition = newPosition;
             yield return null;
         }
+        _transform.localPosition = startPosition;
     }
 }

@@ -29,8 +29,20 @@ namespace UnityEngine
     {
         public bool enableEmission { get; set; } = true;
         public float startDelay { get; set; }
-        public float time { get; set; }
         public int playCount { get; private set; }
+        /// <summary>The system's duration, 5 seconds unless its main module sets another.</summary>
+        public float duration { get; private set; } = 5;
+        public MainModule main { get { return new MainModule(this); } }
+
+        /// <summary>A view of the system's main settings; setting one changes the system.</summary>
+        public struct MainModule
+        {
+            private readonly ParticleSystem _system;
+
+            internal MainModule(ParticleSystem system) { _system = system; }
+
+            public float duration { get { return _system.duration; } set { _system.duration = value; } }
+        }
 
         public void Play(bool withChildren)
         {

@@ -29,6 +29,15 @@ namespace WelbeVel.Tests
                 game.Run("wait 1");
                 Assert.Equal(0, game.Get<Image>("ResultXpBar").fillAmount);
                 Assert.Equal(1, game.Find("Star1").transform.localScale.x);
+
+                // A reset before the object first wakes keeps its own scale as the default.
+                var badge = new GameObject("Badge");
+                badge.SetActive(false);
+                var scale = badge.AddComponent<ScaleAnimation>();
+                scale.ResetAnimation();
+                badge.SetActive(true);
+                scale.ResetAnimation();
+                Assert.Equal(Vector3.one, badge.transform.localScale);
             }
         }
 
@@ -50,7 +59,7 @@ namespace WelbeVel.Tests
             {
                 game.Run("click SpaButton", "wait 0.1");
                 var sparkle = game.Get<ParticleSystem>("SpaSparkle2");
-                Assert.InRange(sparkle.time, 1f, 2f);
+                Assert.InRange(sparkle.duration, 1f, 2f);
                 Assert.Equal(0.5f, sparkle.startDelay);
                 Assert.Equal(1, sparkle.playCount);
 
@@ -61,8 +70,8 @@ namespace WelbeVel.Tests
                 Scenes.Set(collection, "_particles", data, "_overrideDuration", 3f, "_randomDuration", new Randomize(), "_randomStartDelay", new Randomize());
                 collection.OverrideValues();
 
-                Assert.Equal(3f, first.time);
-                Assert.Equal(0f, last.time);
+                Assert.Equal(3f, first.duration);
+                Assert.Equal(5f, last.duration);
             }
         }
 

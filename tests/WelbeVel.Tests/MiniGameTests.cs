@@ -68,7 +68,9 @@ namespace WelbeVel.Tests
                 Assert.Equal("Gold : 30", game.Text("ResultGold"));
                 Assert.Equal("0", game.Text("GoldText"));
 
-                game.Run("wait 2");
+                game.Run("wait 0.7");
+                Assert.Equal("0", game.Text("GoldText"));
+                game.Run("wait 1.3");
                 Assert.Equal(Vector3.one, game.Find("Star1").transform.localScale);
                 Assert.NotEqual(Vector3.one, game.Find("Star2").transform.localScale);
                 Assert.Equal("30", game.Text("GoldText"));
@@ -184,6 +186,19 @@ namespace WelbeVel.Tests
                 stars.Init(10, 0.5f);
                 game.Run("wait 2");
                 Assert.Equal(new[] { "one", "one", "one", "total" }, events);
+
+                // A total handler may start the sequence again.
+                int replays = 0;
+                stars.OnTotalAnimationCompleted += () => { if (replays++ == 0) stars.Init(2, 0.5f); };
+                events.Clear();
+                stars.Init(1, 0.5f);
+                game.Run("wait 2");
+                Assert.Equal(new[] { "one", "total", "one", "one", "total" }, events);
+
+                // An object without an animation is skipped by a reset.
+                var plain = new GameObject("Plain").AddComponent<CollectionAnimations>();
+                Scenes.Set(plain, "_animationObjects", new[] { new GameObject("NoAnimation") });
+                plain.ResetAnimations();
             }
         }
 
