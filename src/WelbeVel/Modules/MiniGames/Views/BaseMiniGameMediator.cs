@@ -108,10 +108,15 @@ namespace WelbeVel.Modules.MiniGames.Views
         }
 
         /// <summary>
-        /// Needs _states to be set; if OnRemove runs before Start, _states is still null.
+        /// If OnRemove runs before Start, _states is still null and nothing was subscribed.
         /// </summary>
         private void RemoveListeners()
         {
+            if (this._states == null)
+            {
+                return;
+            }
+
             for (int i = 0; i < this._states.Length; i++)
             {
                 this._states[i].OnCompleted -= this.onStateCompleted;

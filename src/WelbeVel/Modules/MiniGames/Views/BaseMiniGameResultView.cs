@@ -65,8 +65,7 @@ namespace WelbeVel.Modules.MiniGames.Views
             RetrieveInformation();
         }
         /// <summary>
-        /// Animation handlers are removed only for the arrays fetched most recently. Handlers added
-        /// to earlier arrays by repeated RetrieveInformation calls stay attached.
+        /// Removes the one handler that RetrieveInformation leaves on each star and text animation.
         /// </summary>
         internal virtual void CleanUp() //should deregister event listeners
         {
@@ -88,8 +87,7 @@ namespace WelbeVel.Modules.MiniGames.Views
         }
         /// <summary>
         /// The counters are reset before the new result is read. RetrieveInformation runs again to
-        /// refetch and rewind every animation, and because each run subscribes handlers again, a
-        /// star can fire its completion handler more than once.
+        /// refetch and rewind every animation; each run replaces the handlers it added before.
         /// </summary>
         internal virtual void onResult(Result result)
         {
@@ -148,22 +146,20 @@ namespace WelbeVel.Modules.MiniGames.Views
             PlayEffect(_starEffect);
             _counterStars++;
             // Each finished star starts the next one until _resultStars have played, clamped by
-            // nothing else, so _resultStars above the star count overruns the array.
-            if (_counterStars < _resultStars && _counterStars < _resultStars)
+            // the star count.
+            if (_counterStars < _resultStars && _counterStars < _animatedStars.Length)
             {
                 _animatedStars[_counterStars].StartAnimation(_starAnimationTime);
             }
-            // Text and bars start as soon as the second-to-last star finishes, and again on the
-            // last. With 3 stars that is after stars 2 and 3.
-            if (_counterStars >= _resultStars - 1)
+            // Text and bars start once, when the last star has finished.
+            else
             {
                 if (_animatedText != null && _animatedText.Length > 0 && _counterText < _animatedText.Length)
                 {
                     _animatedText[_counterText].StartAnimation(_textAnimationTime);
                 }
-                // The bar is indexed with the text counter and checked against the text length, so
-                // the bar list must be at least as long as the text list.
-                if (_animatedBar != null && _animatedBar.Length > 0 && _counterText < _animatedText.Length)
+                // The bar is indexed with the text counter and checked against the bar length.
+                if (_animatedBar != null && _animatedBar.Length > 0 && _counterText < _animatedBar.Length)
                 {
                     _animatedBar[_counterText].StartAnimation(_textAnimationTime);
                 }
@@ -182,7 +178,7 @@ namespace WelbeVel.Modules.MiniGames.Views
                 _animatedText[_counterText].StartAnimation(_textAnimationTime);
 
             }
-            if (_counterText < _animatedBar.Length)
+            if (_animatedBar != null && _counterText < _animatedBar.Length)
             {
                 _animatedBar[_counterText].StartAnimation(_textAnimationTime);
             }
@@ -228,6 +224,7 @@ namespace WelbeVel.Modules.MiniGames.Views
             {
                 IAnimation animation = _starList[i].GetComponent<IAnimation>();
                 _animatedStars[i] = animation;
+                _animatedStars[i].OnCompleted -= onAnimatedStarCompleted;
                 _animatedStars[i].OnCompleted += onAnimatedStarCompleted;
                 animation.ResetAnimation();
             }
@@ -241,6 +238,7 @@ namespace WelbeVel.Modules.MiniGames.Views
             {
                 IAnimation animation = _textList[i].GetComponent<IAnimation>();
                 _animatedText[i] = animation;
+                _animatedText[i].OnCompleted -= onAnimatedTextCompleted;
                 _animatedText[i].OnCompleted += onAnimatedTextCompleted;
                 animation.ResetAnimation();
             }
