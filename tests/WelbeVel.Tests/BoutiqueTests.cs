@@ -50,6 +50,8 @@ namespace WelbeVel.Tests
         public void Buy_AsksFirst_SpendsTheGoldAndKeepsTheItemBought()
         {
             var game = OpenBoutique(goldClicks: 1);
+            var answers = new System.Collections.Generic.List<bool>();
+            game.Get<WelbeVel.Modules.Notifications.Views.BuyItemMediator>("BuyItemPopup")._reportItemBoughtSignal.AddListener(answers.Add);
             game.Run("click ItemBuy:1");
             Assert.True(game.Get<Canvas>("BuyItemPopup").enabled);
             Assert.Equal("Do you want to buy this Fluffy Towel for 40 Gold?", game.Text("BuyItemQuestion"));
@@ -62,6 +64,7 @@ namespace WelbeVel.Tests
             Assert.Equal("60", game.Text("GoldText"));
             Assert.NotNull(game.Find("ItemBought"));
             Assert.Equal(60, PlayerPrefs.GetInt("CURRENCY__Amount", 0));
+            Assert.Equal(new[] { false, true }, answers);
 
             game.Run("click ItemBuy:1");
             Assert.False(game.Get<Canvas>("BuyItemPopup").enabled);

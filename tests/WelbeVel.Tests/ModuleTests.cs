@@ -83,7 +83,7 @@ namespace WelbeVel.Tests
         }
 
         [Fact]
-        public void QuitPrompt_NoHidesItAndYesQuits()
+        public void QuitPrompt_NoAndCloseHideItAndYesQuits()
         {
             using (var game = new Game())
             {
@@ -92,7 +92,7 @@ namespace WelbeVel.Tests
                 game.Run("click QuitGameNo");
                 Assert.False(game.Get<Canvas>("QuitGamePopup").enabled);
 
-                game.Run("key Escape");
+                game.Run("key Escape", "click QuitGameClose", "key Escape");
                 Assert.True(game.Get<Canvas>("QuitGamePopup").enabled);
                 game.Run("click QuitGameYes");
                 Assert.True(Engine.QuitRequested);
@@ -117,9 +117,10 @@ namespace WelbeVel.Tests
                 Assert.False(game.Get<Canvas>("BuyItemPopup").enabled);
                 mediator._showNotificationWithConfigurationSignal.Dispatch(NotificationType.BuyItem, configuration);
                 game.Run("click BuyItemClose");
+                Assert.False(game.Get<Canvas>("BuyItemPopup").enabled);
 
-                // No closes first, then answers no; yes is answered through the boutique's purchase.
-                Assert.Equal(new[] { false, false, false }, answers);
+                // No answers once, close only hides the dialog; yes is answered through the boutique's purchase.
+                Assert.Equal(new[] { false }, answers);
             }
         }
 

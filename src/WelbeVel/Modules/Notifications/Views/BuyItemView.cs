@@ -6,7 +6,7 @@ namespace WelbeVel.Modules.Notifications.Views
 {
 
     /// <summary>
-    /// The view reports true on yes. It reports false on no or close.
+    /// The view reports true on yes and false on no; close only hides it.
     /// </summary>
     public class BuyItemView : BaseNotificationView
     {
@@ -17,19 +17,13 @@ namespace WelbeVel.Modules.Notifications.Views
 
         protected override void onYes()
         {
-            // Yes also triggers onClose, which is attached first in Init, so a yes click reports
-            // false first and then true.
+            // Yes also triggers onClose, which is attached first in Init and only hides the
+            // dialog, so a yes click reports true alone.
             ReportItemBought(true);
         }
 
         protected override void onNo()
         {
-            onClose();
-        }
-
-        protected override void onClose()
-        {
-            base.onClose();
             ReportItemBought(false);
         }
 

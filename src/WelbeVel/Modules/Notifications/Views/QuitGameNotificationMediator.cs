@@ -5,7 +5,7 @@ namespace WelbeVel.Modules.Notifications.Views
 {
 
     /// <summary>
-    /// This blocks repeated quit prompts until the player answers no, and then re-enables
+    /// This blocks repeated quit prompts until the player closes the prompt, and then re-enables
     /// notifications.
     /// </summary>
     public class QuitGameNotificationMediator : BaseNotificationMediator
@@ -46,8 +46,6 @@ namespace WelbeVel.Modules.Notifications.Views
         private void onClose()
         {
             _enableNotificationsSignal.Dispatch();
-            // Only the no path raises OnClose. The close button does not, so after a close this
-            // mediator stays disabled.
             _isEnabled = true;
         }
     }

@@ -17,9 +17,12 @@ namespace WelbeVel.Modules.Notifications.Views
             Application.Quit();
         }
 
-        protected override void onNo()
+        /// <summary>
+        /// Close, yes and no all hide the prompt through onClose, so each of them raises OnClose.
+        /// </summary>
+        protected override void onClose()
         {
-            onClose();
+            base.onClose();
             if (OnClose != null)
             {
                 OnClose();
