@@ -33,6 +33,9 @@ namespace UnityEngine
         /// <summary>The system's duration, 5 seconds unless its main module sets another.</summary>
         public float duration { get; private set; } = 5;
         public MainModule main { get { return new MainModule(this); } }
+        /// <summary>From Play until its start delay and duration have passed.</summary>
+        public bool isPlaying { get { return playCount > 0 && Time.time < _playedAt + startDelay + duration; } }
+        private float _playedAt;
 
         /// <summary>A view of the system's main settings; setting one changes the system.</summary>
         public struct MainModule
@@ -47,6 +50,7 @@ namespace UnityEngine
         public void Play(bool withChildren)
         {
             playCount++;
+            _playedAt = Time.time;
             if (withChildren)
             {
                 foreach (var child in GetComponentsInChildren<ParticleSystem>())

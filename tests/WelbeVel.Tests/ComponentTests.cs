@@ -135,7 +135,7 @@ namespace WelbeVel.Tests
         }
 
         [Fact]
-        public void AudioReactions_DestroyAfterTheClipEndsAndChainTheNextSound()
+        public void ObjectiveReactions_SoundsChainAndEnd_TheEffectPlaysOnEachCompletion()
         {
             using (var game = new Game().ToMainMenu())
             {
@@ -147,6 +147,18 @@ namespace WelbeVel.Tests
                 game.Run("wait 0.6");
                 Assert.Null(game.Find("DressupObjectiveSound"));
                 Assert.True(game.Get<AudioSource>("DressupCheer").isPlaying);
+
+                // The effect plays again on the next completion once it has ended.
+                game.Run("click DressupReset", "wait 5", "click DressupTrigger1_1");
+                Assert.Equal(2, game.Get<ParticleSystem>("DressupObjectiveEffect").playCount);
+
+                // A reaction whose action holds no IAction, and that has no objective view, follows the completion alone.
+                var extra = new GameObject("Extra");
+                extra.SetActive(false);
+                Scenes.Set(extra.AddComponent<WelbeVel.Modules.Objectives.Config.EnableObjective>(), "Action", game.Find("DressupGame"));
+                extra.SetActive(true);
+                extra.SetActive(false);
+                Assert.Empty(Engine.Errors);
             }
         }
 

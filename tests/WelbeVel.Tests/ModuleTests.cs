@@ -172,6 +172,10 @@ namespace WelbeVel.Tests
             Assert.Equal(100, unlimited.Amount);
             unlimited.SubtractAmount(0);
             Assert.Equal(100, unlimited.Amount);
+
+            // A bar's progress is measured from its minimum.
+            Assert.Equal(0.5f, new WelbeVel.Modules.Objectives.Config.Progress(100, 200, 150).ProgressValue);
+            Assert.Equal(0f, new WelbeVel.Modules.Objectives.Config.Progress(100, 200, 100).Percentage);
         }
 
         [Fact]

@@ -26,7 +26,6 @@ namespace WelbeVel.Modules.Objectives.Config
                 _objective = _objectiveView.GetComponent<IEnableState>();
             }
             // The objective is always forced off first, then switched on if _startEnabled is set.
-            // This throws if no IEnableState was found.
             SetEnabledState(false);
 
             if (_startEnabled)
@@ -52,7 +51,11 @@ namespace WelbeVel.Modules.Objectives.Config
         public void SetEnabledState(bool state)
         {
             _IsEnabled = state;
-            _objective.SetEnabledState(state);
+            // Without an objective view only the state is kept.
+            if (_objective != null)
+            {
+                _objective.SetEnabledState(state);
+            }
         }
     }
 

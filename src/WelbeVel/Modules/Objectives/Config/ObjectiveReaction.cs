@@ -32,10 +32,8 @@ namespace WelbeVel.Modules.Objectives.Config
                 _completable.OnCompleted += onCompleted;
             }
 
-            if (Action != null)
+            if (_action != null)
             {
-                // This needs Action to have an IAction component. Otherwise it throws a
-                // NullReferenceException.
                 _action.OnAct += onAct;
                 _action.OnReset += onReset;
             }
@@ -49,7 +47,7 @@ namespace WelbeVel.Modules.Objectives.Config
                 _completable.OnCompleted -= onCompleted;
             }
 
-            if (Action != null)
+            if (_action != null)
             {
                 _action.OnAct -= onAct;
                 _action.OnReset -= onReset;

@@ -47,6 +47,8 @@ namespace WelbeVel.Modules.Objectives.Config
 
         protected override void onNotify()
         {
+            if (_particleSystem == null) { return; }
+
             // The current local position is read before any move, so it holds the position from
             // before this notification.
             _startLocation = _particleSystem.transform.localPosition;
@@ -73,10 +75,12 @@ namespace WelbeVel.Modules.Objectives.Config
 
         /// <summary>
         /// With a positive delay the coroutine plays the effect later; otherwise it plays at once.
-        /// _isPlaying stops it from replaying once it has played.
+        /// _isPlaying stops it from replaying while it still plays.
         /// </summary>
         private void StartEffect()
         {
+            _isPlaying = _particleSystem.isPlaying;
+
             if(_delay > 0)
             {
                 StartCoroutine(Delay());
@@ -93,8 +97,7 @@ namespace WelbeVel.Modules.Objectives.Config
         /// </summary>
         private void PlayEffect()
         {
-            // Set even when no particle system is assigned, so later notifications will not play
-            // it.
+            // Set at once, so a delayed play that is still waiting does not play it again.
             _isPlaying = true;
 
             if (_particleSystem != null) { _particleSystem.Play(true); }

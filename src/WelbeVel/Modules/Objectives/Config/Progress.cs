@@ -55,32 +55,32 @@ namespace WelbeVel.Modules.Objectives.Config
         public float Value { get { return _value; } }
 
         /// <summary>
-        /// A normalized value of the current value in relation to the maximum value.It'bounded between 0 and 1.
+        /// A normalized value of the current value in relation to the minimum and maximum values. It's bounded between 0 and 1.
         /// </summary>
         /// <value>The progress value.</value>
         public float ProgressValue
         {
             get
             {
-                // The result is relative to the maximum only, and the minimum is not used. For
-                // example, a value of 3 with a maximum of 4 gives 0.75. A zero maximum divides by
-                // zero before clamping.
-                var progressValue = Mathf.Clamp(_value / _maxValue, 0, 1);
+                // The result is relative to the range from the minimum to the maximum. For example,
+                // a value of 3 from 0 to 4 gives 0.75. An empty range divides by zero before
+                // clamping.
+                var progressValue = Mathf.Clamp((_value - _minValue) / (_maxValue - _minValue), 0, 1);
                 return progressValue;
             }
         }
 
         /// <summary>
-        /// The percentage value of the current value in relation to the maximum value. It's bounded between 0 and 100.
+        /// The percentage value of the current value in relation to the minimum and maximum values. It's bounded between 0 and 100.
         /// </summary>
         /// <value>The percentage.</value>
         public float Percentage
         {
             get
             {
-                // Same ratio scaled to 0–100. For example, a value of 3 with a maximum of 4 gives
-                // 75. Values over the maximum give 100.
-                var percentage = Mathf.Clamp(_value / _maxValue * 100, 0, 100);
+                // Same ratio scaled to 0–100. For example, a value of 3 from 0 to 4 gives 75.
+                // Values over the maximum give 100.
+                var percentage = Mathf.Clamp((_value - _minValue) / (_maxValue - _minValue) * 100, 0, 100);
                 return percentage;
             }
         }
