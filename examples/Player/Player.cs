@@ -106,8 +106,9 @@ public sealed class Player
     }
 
     /// <summary>
-    /// A Button on the object is pressed when it is interactable; an object without one is
-    /// touched (OnMouseDown, then OnMouseUp), inside the next frame, after its pending Starts.
+    /// A Button on the object is pressed when it is interactable, a Toggle is switched; any other
+    /// object is touched (OnMouseDown, then OnMouseUp), inside the next frame, after its pending
+    /// Starts.
     /// </summary>
     public string Click(string name)
     {
@@ -117,6 +118,7 @@ public sealed class Player
             return "no active object " + name + "\n";
         }
         var button = target.GetComponent<Button>();
+        var toggle = target.GetComponent<Toggle>();
         string result = string.Empty;
         Engine.Step(FrameStep, () =>
         {
@@ -130,6 +132,10 @@ public sealed class Player
                 {
                     result = name + " is not interactable\n";
                 }
+            }
+            else if (toggle != null)
+            {
+                toggle.isOn = !toggle.isOn;
             }
             else
             {
@@ -186,7 +192,9 @@ public sealed class Player
         var button = go.GetComponent<Button>();
         if (button != null) parts.Append(button.interactable ? " [button]" : " [button, disabled]");
         var slider = go.GetComponent<Slider>();
-        if (slider != null) parts.Append(" slider=" + slider.value.ToString(CultureInfo.InvariantCulture));
+        if (slider != null) parts.Append(" slider=" + slider.value.ToString(CultureInfo.InvariantCulture) + (slider.interactable ? string.Empty : " (locked)"));
+        var toggle = go.GetComponent<Toggle>();
+        if (toggle != null) parts.Append(toggle.isOn ? " [toggle on]" : " [toggle off]");
         var canvas = go.GetComponent<Canvas>();
         if (canvas != null) parts.Append(canvas.enabled ? " (canvas on)" : " (canvas off)");
         var particles = go.GetComponent<ParticleSystem>();

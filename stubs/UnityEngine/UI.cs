@@ -81,6 +81,22 @@ namespace UnityEngine.UI
         public class ToggleEvent : UnityEvent<bool> { }
 
         public ToggleEvent onValueChanged = new ToggleEvent();
+
+        private bool _isOn = true;
+
+        /// <summary>On by default; a change invokes onValueChanged.</summary>
+        public bool isOn
+        {
+            get { return _isOn; }
+            set
+            {
+                if (value != _isOn)
+                {
+                    _isOn = value;
+                    onValueChanged.Invoke(value);
+                }
+            }
+        }
     }
 
     /// <summary>The value is kept within min and max; a change invokes onValueChanged.</summary>

@@ -63,7 +63,7 @@ namespace WelbeVel.Tests
             game.Run("click ItemBuy:1", "click BuyItemYes");
             Assert.Equal("60", game.Text("GoldText"));
             Assert.NotNull(game.Find("ItemBought"));
-            Assert.Equal(60, PlayerPrefs.GetInt("CURRENCY__Amount", 0));
+            Assert.Equal(60, PlayerPrefs.GetInt("CURRENCY_Gold_Amount", 0));
             Assert.Equal(new[] { false, true }, answers);
 
             game.Run("click ItemBuy:1");

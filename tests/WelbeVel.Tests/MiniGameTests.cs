@@ -75,7 +75,7 @@ namespace WelbeVel.Tests
                 Assert.NotEqual(Vector3.one, game.Find("Star2").transform.localScale);
                 Assert.Equal("30", game.Text("GoldText"));
                 Assert.Equal("50", game.Text("ExperienceText"));
-                Assert.Equal(30, PlayerPrefs.GetInt("CURRENCY__Amount", 0));
+                Assert.Equal(30, PlayerPrefs.GetInt("CURRENCY_Gold_Amount", 0));
 
                 game.Run("click ResultClose");
                 Assert.Null(game.Find("ResultScreen"));

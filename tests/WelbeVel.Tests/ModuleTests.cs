@@ -27,7 +27,7 @@ namespace WelbeVel.Tests
                 Assert.Equal("100", again.Text("GoldText"));
                 Assert.Equal("50", again.Text("ExperienceText"));
                 Assert.Equal("1", again.Text("LevelText"));
-                Assert.Equal(100, PlayerPrefs.GetInt("CURRENCY__Amount", 0));
+                Assert.Equal(100, PlayerPrefs.GetInt("CURRENCY_Gold_Amount", 0));
                 Assert.Equal(50, PlayerPrefs.GetInt("EXP_EXP", 0));
             }
         }
@@ -145,6 +145,15 @@ namespace WelbeVel.Tests
 
             game.Run("click MasterUp", "click MasterUp", "click MasterUp");
             Assert.Equal(0f, game.Get<Slider>("MasterSlider").value);
+
+            game.Run("click MasterMute");
+            var model = (IAudioModel)typeof(WelbeVel.Modules.Settings.Audio.Views.BaseAudioSettingsMediator)
+                .GetField("_model", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(game.Get<WelbeVel.Modules.Settings.Audio.Views.MasterSettingsMediator>("MasterVolume"));
+            Assert.True(model.Mute);
+            Assert.False(game.Get<Slider>("MasterSlider").interactable);
+            game.Run("click MasterMute");
+            Assert.True(game.Get<Slider>("MasterSlider").interactable);
             game.Run("click SettingsClose");
             Assert.Null(game.Find("SettingsPanel"));
 
@@ -171,6 +180,8 @@ namespace WelbeVel.Tests
             var unlimited = new Currency("Gold", 0, 100, true);
             Assert.Equal(100, unlimited.Amount);
             unlimited.SubtractAmount(0);
+            Assert.Equal(100, unlimited.Amount);
+            unlimited.SubtractAmount(40);
             Assert.Equal(100, unlimited.Amount);
 
             // A bar's progress is measured from its minimum.
@@ -218,14 +229,14 @@ namespace WelbeVel.Tests
             using (new Game(boot: false))
             {
                 var saveLoad = new SaveLoadPlayerPrefs();
-                saveLoad.SetInt("CURRENCY__Amount", 42);
-                saveLoad.SetBoolean("CURRENCY__UnlimitedMode", true);
-                Assert.Equal(42, saveLoad.GetInt("CURRENCY__Amount", 0));
-                Assert.True(saveLoad.GetBoolean("CURRENCY__UnlimitedMode"));
-                Assert.Equal(1, PlayerPrefs.GetInt("CURRENCY__UnlimitedMode", 0));
+                saveLoad.SetInt("CURRENCY_Gold_Amount", 42);
+                saveLoad.SetBoolean("CURRENCY_Gold_UnlimitedMode", true);
+                Assert.Equal(42, saveLoad.GetInt("CURRENCY_Gold_Amount", 0));
+                Assert.True(saveLoad.GetBoolean("CURRENCY_Gold_UnlimitedMode"));
+                Assert.Equal(1, PlayerPrefs.GetInt("CURRENCY_Gold_UnlimitedMode", 0));
 
-                saveLoad.Deletekey("CURRENCY__Amount");
-                Assert.Equal(7, saveLoad.GetInt("CURRENCY__Amount", 7));
+                saveLoad.Deletekey("CURRENCY_Gold_Amount");
+                Assert.Equal(7, saveLoad.GetInt("CURRENCY_Gold_Amount", 7));
                 Assert.False(saveLoad.GetBoolean("EXP_EXP"));
             }
         }

@@ -64,7 +64,7 @@ namespace WelbeVel.Tests
 
                 Assert.Equal("1500", game.Text("GoldText"));
                 Assert.Equal("100", game.Text("ExperienceText"));
-                Assert.Equal(1500, PlayerPrefs.GetInt("CURRENCY__Amount", 0));
+                Assert.Equal(1500, PlayerPrefs.GetInt("CURRENCY_Gold_Amount", 0));
                 Assert.Equal(1, Unibiller.GetPurchaseCount("salon.coins.large"));
             }
         }

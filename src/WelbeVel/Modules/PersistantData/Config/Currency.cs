@@ -107,9 +107,8 @@ namespace WelbeVel.Modules.PersistantData.Config
         {
             _currentAmount -= amount;
 
-            // In unlimited mode, a non-positive subtraction refills to the maximum before
-            // clamping.
-            if(amount <= 0 && _unlimitedMode)
+            // In unlimited mode, every subtraction refills to the maximum before clamping.
+            if(_unlimitedMode)
             {
                 AdjustCurrencyToMaxAmount();
             }

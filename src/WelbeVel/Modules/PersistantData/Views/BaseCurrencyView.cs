@@ -77,6 +77,7 @@ namespace WelbeVel.Modules.PersistantData.Views
 		{
 			// Keys are built from the prefix, the currency name and a suffix, so each currency
 			// name gets its own keys.
+			_currencyName = _currency.Name;
 			_currencyAmountKey = BuildKey("_Amount");
 			_unlimitedModeKey = BuildKey("_UnlimitedMode");
 

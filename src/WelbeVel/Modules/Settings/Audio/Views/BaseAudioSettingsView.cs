@@ -35,6 +35,7 @@ namespace WelbeVel.Modules.Settings.Audio.Views
 		Text			_volumeText;
 		[SerializeField, Header ("Volume In Percentage")]
 		bool			_volumeTextInPercentage;
+		[SerializeField, Header ("Mute Toggle")]
 		Toggle			_muteButton;
 
 		[Header("Volume Max Value - AudioMixer")]
@@ -164,14 +165,15 @@ namespace WelbeVel.Modules.Settings.Audio.Views
 		}
 		
 		/// <summary>
-		/// The value passed on is inverted, so the event reports true when the toggle is off.
+		/// The value passed on is inverted, so the event reports true when the toggle is off; the
+		/// slider is locked while muted.
 		/// </summary>
 		void onMute (bool mute)
 		{
 			if (OnMute != null) {
 				OnMute (!mute);
 			}
-			_volumeSlider.interactable = !mute;
+			_volumeSlider.interactable = mute;
 			MuteChanged (!mute);
 		}
 
