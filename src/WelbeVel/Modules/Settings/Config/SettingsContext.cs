@@ -37,9 +37,9 @@ namespace WelbeVel.Modules.Settings.Config
 			injectionBinder.Bind<HideSettingsSignal>().ToSingleton().CrossContext();
 
 			//Models
-			injectionBinder.Bind<IAudioModel>().ToValue(_masterModel).ToName((object)SettingTypes.AUDIO_MASTER).ToSingleton();
-			injectionBinder.Bind<IAudioModel>().ToValue(_musicModel).ToName((object)SettingTypes.AUDIO_MUSIC).ToSingleton();
-			injectionBinder.Bind<IAudioModel>().ToValue(_soundModel).ToName((object)SettingTypes.AUDIO_SOUND).ToSingleton();
+			injectionBinder.Bind<IAudioModel>().ToValue(_masterModel).ToName(SettingTypes.AUDIO_MASTER).ToSingleton();
+			injectionBinder.Bind<IAudioModel>().ToValue(_musicModel).ToName(SettingTypes.AUDIO_MUSIC).ToSingleton();
+			injectionBinder.Bind<IAudioModel>().ToValue(_soundModel).ToName(SettingTypes.AUDIO_SOUND).ToSingleton();
 
 			// Once lets the saved volumes load only on the first StartSignal.
 			commandBinder.Bind<StartSignal>().To<StartSettingsCommand>().Once();

@@ -11,13 +11,13 @@ namespace WelbeVel.Modules.Settings.Controllers
 	/// </summary>
 	public class StartSettingsCommand : Command
 	{
-		[Inject((object)SettingTypes.AUDIO_MASTER)]
+		[Inject(SettingTypes.AUDIO_MASTER)]
 		public IAudioModel MasterModel {get;set;}
 
-		[Inject((object)SettingTypes.AUDIO_MUSIC)]
+		[Inject(SettingTypes.AUDIO_MUSIC)]
 		public IAudioModel MusicModel {get;set;}
 		
-		[Inject((object)SettingTypes.AUDIO_SOUND)]
+		[Inject(SettingTypes.AUDIO_SOUND)]
 		public IAudioModel SoundModel {get;set;}
 
 		public override void Execute ()

@@ -12,7 +12,7 @@ namespace WelbeVel.Modules.Settings.Audio.Views
 		[Inject]
 		public MasterSettingsView View {get;set;}
 
-		[Inject((object)SettingTypes.AUDIO_MASTER)]
+		[Inject(SettingTypes.AUDIO_MASTER)]
 		public IAudioModel Model {get;set;}
 
 		public override void OnRegister ()

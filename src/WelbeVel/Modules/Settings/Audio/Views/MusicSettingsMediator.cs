@@ -12,7 +12,7 @@ namespace WelbeVel.Modules.Settings.Audio.Views
 		[Inject]
 		public MusicSettingsView View {get;set;}
 
-		[Inject((object)SettingTypes.AUDIO_MUSIC)]
+		[Inject(SettingTypes.AUDIO_MUSIC)]
 		public IAudioModel Model {get;set;}
 
 		public override void OnRegister ()

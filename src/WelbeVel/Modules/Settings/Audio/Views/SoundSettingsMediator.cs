@@ -12,7 +12,7 @@ namespace WelbeVel.Modules.Settings.Audio.Views
 		[Inject]
 		public SoundSettingsView View {get;set;}
 
-		[Inject((object)SettingTypes.AUDIO_SOUND)]
+		[Inject(SettingTypes.AUDIO_SOUND)]
 		public IAudioModel Model {get;set;}
 
 		public override void OnRegister ()
