@@ -6,7 +6,7 @@ using WelbeVel.Modules.Database.Config;
 namespace WelbeVel.Modules.Database.Views
 {
 	/// <summary>
-	/// Show TempStore Button Mediator.
+	/// Show Boutique Button Mediator.
 	/// </summary>
 	public class ShowBoutiqueMediator : BaseMediator 
 	{

@@ -23,12 +23,12 @@ namespace WelbeVel.Modules.Settings.Controllers
 		public override void Execute ()
 		{
 			float savedMaster = PlayerPrefs.GetFloat (SettingTypes.AUDIO_MASTER.ToString(), 0);
-			float soundMusic = PlayerPrefs.GetFloat (SettingTypes.AUDIO_MUSIC.ToString(), 0);
+			float savedMusic = PlayerPrefs.GetFloat (SettingTypes.AUDIO_MUSIC.ToString(), 0);
 			float savedSound = PlayerPrefs.GetFloat (SettingTypes.AUDIO_SOUND.ToString(), 0);
 
 			// SetVolume does not clamp, so saved values go in unchanged.
 			MasterModel.SetVolume (savedMaster);
-			MusicModel.SetVolume (soundMusic);
+			MusicModel.SetVolume (savedMusic);
 			SoundModel.SetVolume (savedSound);
 		}
 	}
