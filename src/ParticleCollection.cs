@@ -143,7 +143,6 @@ public class Randomize
         float value = UnityEngine.Random.Range(_randomMin, _randomMax);
         float min = _randomMin;
         float max = value;
-        float newValue = 0;
 
         // Range keeping fixes a center from the first non-zero pick and then returns values within
         // plus or minus the factor; with center 2 and factor 0.5 results lie in 2 to 2.5 exclusive
@@ -161,9 +160,7 @@ public class Randomize
             _lastRandomValue = value;
         }
 
-        newValue = UnityEngine.Random.Range(min, max);
-
-        return newValue;
+        return UnityEngine.Random.Range(min, max);
     }
 }
 

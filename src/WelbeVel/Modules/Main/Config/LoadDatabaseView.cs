@@ -123,8 +123,7 @@ namespace WelbeVel.Modules.Main.Config
 
         private void LoadModules()
         {
-            var handler = this.OnLoadModules;
-            handler?.Invoke();
+            this.OnLoadModules?.Invoke();
         }
 
         /// <summary>

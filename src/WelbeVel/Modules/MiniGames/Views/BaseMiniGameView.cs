@@ -94,8 +94,7 @@ namespace WelbeVel.Modules.MiniGames.Views
         {
             // StateData is rebuilt rather than edited, so the caller must store the returned value
             // to keep the change.
-            StateData s = new StateData(state.State, state.ID, isCompleted);
-            return s;
+            return new StateData(state.State, state.ID, isCompleted);
         }
         internal void AddState(StateData state)
         {

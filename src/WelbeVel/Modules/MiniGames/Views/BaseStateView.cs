@@ -34,8 +34,7 @@ namespace WelbeVel.Modules.MiniGames.Views
         }
         internal ObjectiveData SetObjectiveState(ObjectiveData objective, bool isCompleted)
         {
-            ObjectiveData d = new ObjectiveData(objective.Objective, objective.ID, isCompleted);
-            return d;
+            return new ObjectiveData(objective.Objective, objective.ID, isCompleted);
         }
         /// <summary>
         /// Every objective matching the given one is marked done. NotifyCompleted fires on each

@@ -65,8 +65,7 @@ namespace WelbeVel.Modules.Objectives.Config
                 // The result is relative to the range from the minimum to the maximum. For example,
                 // a value of 3 from 0 to 4 gives 0.75. An empty range divides by zero before
                 // clamping.
-                var progressValue = Mathf.Clamp((_value - _minValue) / (_maxValue - _minValue), 0, 1);
-                return progressValue;
+                return Mathf.Clamp((_value - _minValue) / (_maxValue - _minValue), 0, 1);
             }
         }
 
@@ -80,8 +79,7 @@ namespace WelbeVel.Modules.Objectives.Config
             {
                 // Same ratio scaled to 0–100. For example, a value of 3 from 0 to 4 gives 75.
                 // Values over the maximum give 100.
-                var percentage = Mathf.Clamp((_value - _minValue) / (_maxValue - _minValue) * 100, 0, 100);
-                return percentage;
+                return Mathf.Clamp((_value - _minValue) / (_maxValue - _minValue) * 100, 0, 100);
             }
         }
 
@@ -94,8 +92,7 @@ namespace WelbeVel.Modules.Objectives.Config
         {
             // Both structs are boxed separately for ReferenceEquals, so this branch does not hold
             // for the two value arguments. The field-by-field comparison decides the result.
-            var isSame = ReferenceEquals(a, b);
-            if (isSame)
+            if (ReferenceEquals(a, b))
             {
                 return false;
             }
@@ -114,9 +111,7 @@ namespace WelbeVel.Modules.Objectives.Config
         /// <param name="b">B.</param>
         public static bool operator !=(Progress a, Progress b)
         {
-            var isSame = ReferenceEquals(a, b);
-
-            if (isSame)
+            if (ReferenceEquals(a, b))
             {
                 return false;
             }
