@@ -145,8 +145,7 @@ public class Randomize
         float max = value;
 
         // Range keeping fixes a center from the first non-zero pick and then returns values within
-        // plus or minus the factor; with center 2 and factor 0.5 results lie in 2 to 2.5 exclusive
-        // of 2.5.
+        // plus or minus the factor; with center 2 and factor 0.5 results lie between 1.5 and 2.5.
         if (_keepInRange)
         {
             if (_lastRandomValue != 0)
