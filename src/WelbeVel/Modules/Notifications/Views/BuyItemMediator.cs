@@ -53,7 +53,7 @@ namespace WelbeVel.Modules.Notifications.Views
             // InvalidCastException if that element is not a boxed int.
             int price = 0;
             object[] extraParams = configuration.ExtraParameters;
-            if (extraParams != null && extraParams != null && extraParams.Length > 0)
+            if (extraParams != null && extraParams.Length > 0)
             {
                 price = (int)extraParams[0];
             }
@@ -61,17 +61,17 @@ namespace WelbeVel.Modules.Notifications.Views
             SetQuestionLabel(questionLabel);
 
             // A button label equal to "NotSet" leaves the label already on the button unchanged.
-            if (yesLabel != "NotSet")
+            if (yesLabel != NotificationConfiguration.NOTSETVALUE)
             {
                 SetYesButtonLabel(yesLabel);
             }
 
-            if (noLabel != "NotSet")
+            if (noLabel != NotificationConfiguration.NOTSETVALUE)
             {
                 SetNoButtonLabel(noLabel);
             }
 
-            if (closeLabel != "NotSet")
+            if (closeLabel != NotificationConfiguration.NOTSETVALUE)
             {
                 SetCloseButtonLabel(closeLabel);
             }
